@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class Char : MonoBehaviour 
+{
+	public string letter;
+}
