@@ -13,6 +13,7 @@ public class Scene
 	public List<GameObject> screen = new List<GameObject>();
 	public List<GameObject> letters = new List<GameObject>();
 	public GameScript game;
+	const BindingFlags AnyMethod = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
 	
 	public Scene()
 	{
@@ -101,7 +102,7 @@ public class Scene
 			{
 				if(!activeOnly || (obj && obj.activeInHierarchy && behaviour.enabled))
 				{
-					MethodInfo m = behaviour.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, Type.EmptyTypes);
+					MethodInfo m = behaviour.GetType().GetMethod(method, AnyMethod, Type.EmptyTypes);
 					m?.Invoke(behaviour, null);
 				}
 			}
@@ -150,7 +151,7 @@ public class Scene
 		GameObject obj = Find(name);
 		foreach(MonoBehaviour behaviour in obj != null ? obj.GetComponents<MonoBehaviour>() : new MonoBehaviour[0])
 		{
-			MethodInfo m = behaviour.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			MethodInfo m = behaviour.GetType().GetMethod(method, AnyMethod);
 			if(m != null)
 			{
 				ParameterInfo[] parameters = m.GetParameters();
