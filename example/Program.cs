@@ -96,11 +96,11 @@ public class Scene
 	
 	void Broadcast(string method, bool activeOnly)
 	{
-		foreach(GameObject obj in objects.ToArray())
+		foreach(GameObject obj in objects)
 		{
 			foreach(MonoBehaviour behaviour in obj.GetComponents<MonoBehaviour>())
 			{
-				if(!activeOnly || (obj && obj.activeInHierarchy && behaviour.enabled))
+				if(!activeOnly || (obj.activeInHierarchy && behaviour.enabled))
 				{
 					MethodInfo m = behaviour.GetType().GetMethod(method, AnyMethod, Type.EmptyTypes);
 					m?.Invoke(behaviour, null);
