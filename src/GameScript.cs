@@ -105,12 +105,11 @@ public class GameScript : MonoBehaviour
 			currentPhrase += parsedPhrase[indexLetter];
 			nextLetter.GetComponent<UILabel>().color = defaultColor;
 			
-			if(indexLetter < parsedPhrase.Count - 1)
+			if(indexLetter < parsedPhrase.FindLastIndex(letter => letter != " "))
 			{
 				indexLetter++;
-				// Only a single space is skipped; two spaces in a row, or a phrase ending in a
-				// space, would leave a space as the target letter.
-				if(parsedPhrase[indexLetter] == " ")
+				// Spaces are recorded and skipped; spaces after the last letter are left out.
+				while(parsedPhrase[indexLetter] == " ")
 				{
 					
 					currentPhrase += parsedPhrase[indexLetter];

@@ -12,12 +12,14 @@ public class Question : MonoBehaviour
 	}
 	
 	/// <summary>
-	/// Sets a fixed answer; currentPhrase is not cleared here, unlike GetAnswer.
+	/// Sets a fixed answer and starts spelling it from an empty phrase, like GetAnswer.
 	/// </summary>
 	void OnClick()
 	{
 		gs.parsedPhrase.Clear();
+		gs.currentPhrase = string.Empty;
 		gs.indexLetter = 0;
+		gs.pointer.GetComponent<UIDragObject>().enabled = true;
 		gs.phrase = answer;
 		gs.questionContainer.SetActive(false);
 		gs.GetParsedPhrase();	

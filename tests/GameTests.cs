@@ -75,8 +75,11 @@ public class GameTests
 	[Fact]
 	public void PresetQuestionReplacesTheAnswerAndClosesTheList()
 	{
-		Assert.Contains(" list ", Run("levels LoadLevel", "game GetAnswer", "game OpenQuestions"));
-		Assert.DoesNotContain(" list ", Run("q1 OnClick"));
+		Run("levels LoadLevel", "game GetAnswer");
+		Assert.Contains(" list ", Run(DragTo(scene.game.nextLetter.name), "game RecordAndFindNextLetter", "game OpenQuestions"));
+		string shown = Run("q1 OnClick");
+		Assert.DoesNotContain(" list ", shown);
+		Assert.Contains("phrase \"\" |", shown);
 		Assert.Equal("AT 9", scene.game.phrase);
 		Assert.Equal("A", scene.game.nextLetter.name);
 	}
@@ -84,7 +87,7 @@ public class GameTests
 	[Fact]
 	public void SpellingRecordsEachLetterSkipsTheSpaceAndLocksThePointerAtTheEnd()
 	{
-		Run("levels LoadLevel", "game GetAnswer", "game OpenQuestions", "q1 OnClick");
+		Run("levels LoadLevel", "game OpenQuestions", "q1 OnClick");
 		Assert.Contains("phrase \"A\"", Run(DragTo("A"), "game RecordAndFindNextLetter"));
 		Assert.Contains("phrase \"AT \"", Run(DragTo("T"), "game RecordAndFindNextLetter"));
 		Assert.Equal("game board1 questions ask store | phrase \"AT 9\" | | pointer 0.00 0.00", Run(DragTo("9"), "game RecordAndFindNextLetter"));
