@@ -24,7 +24,7 @@ public class Scene
 		levels.gameContainer = container;
 		levels.listLevels = new GameObject[3];
 		levels.listLoadLevels = new GameObject[3];
-		for(int i = 0; i < 3; i++)
+		for(int i = 0; i < levels.listLevels.Length; i++)
 		{
 			levels.listLevels[i] = Add("preview" + (i + 1), select, false, true);
 			levels.listLoadLevels[i] = Add("board" + (i + 1), container, false, true);
